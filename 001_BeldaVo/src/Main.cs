@@ -47,7 +47,7 @@ namespace BeldaVo
         {
 
             // Read file
-            System.IO.StreamReader file = new System.IO.StreamReader("scripts\\TruckingMissions.sav");
+            System.IO.StreamReader file = new System.IO.StreamReader("scripts/TruckingMissions.sav");
             string line = file.ReadLine();
             file.Close();
 
@@ -69,11 +69,11 @@ namespace BeldaVo
                             UI.ShowSubtitle("Property Bought");
 
                             // write file
-                            var lines = System.IO.File.ReadAllLines(@"scripts\TruckingMissions.sav");
+                            var lines = System.IO.File.ReadAllLines(@"scripts/TruckingMissions.sav");
                             // Only the first line is overwritten, so the save file must already
                             // hold at least one line; the other lines are written back unchanged.
                             lines[0] = "PropertyBought=true";
-                            System.IO.File.WriteAllLines(@"scripts\TruckingMissions.sav", lines);
+                            System.IO.File.WriteAllLines(@"scripts/TruckingMissions.sav", lines);
                             // Refresh Scripts
                             System.Windows.Forms.SendKeys.SendWait("{INSERT}");
 

@@ -24,11 +24,11 @@ internal class MissionLoader
     public void InitializeMissions(bool writeNewFile = false)
     {
         // Check if file already exists. If not, the embedded file is copied to plugin-directory
-        if (File.Exists("scripts\\DefaultTruckingMissions.xml") && !writeNewFile)
+        if (File.Exists("scripts/DefaultTruckingMissions.xml") && !writeNewFile)
         {
             // Any malformed XML throws out of Load here and is not caught in this method.
             XmlDocument fileXml = new XmlDocument();
-            fileXml.Load("scripts\\DefaultTruckingMissions.xml");
+            fileXml.Load("scripts/DefaultTruckingMissions.xml");
             foreach (XmlNode xNode in fileXml.DocumentElement.ChildNodes)
             {
                 // Loop through child nodes
@@ -69,7 +69,7 @@ internal class MissionLoader
             /* Either the first loading/installation of this plugin, or the default-truckingmissions-file is
              * playfully corrupted and should be reinstalled */
             // Putting embedded resource into text
-            var file = new StreamWriter("scripts\\DefaultTruckingMissions.xml");
+            var file = new StreamWriter("scripts/DefaultTruckingMissions.xml");
             var assembly = Assembly.GetExecutingAssembly();
             // The name must match the embedded resource exactly. Otherwise stream is null and the
             // StreamReader constructor throws.
@@ -86,10 +86,10 @@ internal class MissionLoader
         }
 
         // Initialization of custom missions
-        if (File.Exists("scripts\\CustomTruckingMissions.xml"))
+        if (File.Exists("scripts/CustomTruckingMissions.xml"))
         {
             XmlDocument fileXml = new XmlDocument();
-            fileXml.Load("scripts\\CustomTruckingMissions.xml");
+            fileXml.Load("scripts/CustomTruckingMissions.xml");
             foreach (XmlNode xNode in fileXml.DocumentElement.ChildNodes)
             {
                 // Loop through child nodes
@@ -146,7 +146,7 @@ internal class MissionLoader
 
     void LogToFile(string text)
     {
-        using (var writer = File.AppendText("scripts\\TruckingMissionCreatorLog.txt"))
+        using (var writer = File.AppendText("scripts/TruckingMissionCreatorLog.txt"))
         {
             writer.Write(text + "\n");
         }

@@ -14,10 +14,10 @@ internal class Savegame
     /// </summary>
     public void InitializeSavegame()
     {
-        if (File.Exists("scripts\\TruckingMissions.sav"))
+        if (File.Exists("scripts/TruckingMissions.sav"))
         {
             // Read in settings file
-            var settings = new StreamReader("scripts\\TruckingMissions.sav");
+            var settings = new StreamReader("scripts/TruckingMissions.sav");
 
             try
             {
@@ -49,7 +49,7 @@ internal class Savegame
         else
         {
             // Generate new file
-            var nSettings = new StreamWriter("scripts\\TruckingMissions.sav");
+            var nSettings = new StreamWriter("scripts/TruckingMissions.sav");
             // Write default data to file
             nSettings.WriteLine("PropertyBought=false");
             nSettings.WriteLine("HaulerBought=true");
@@ -94,7 +94,7 @@ internal class Savegame
         _savegame[key] = value;
         // The whole dictionary is rewritten, replacing the file's contents. The file is then read
         // back into the same dictionary, so entries only change by being overwritten.
-        var sg = new StreamWriter("scripts\\TruckingMissions.sav");
+        var sg = new StreamWriter("scripts/TruckingMissions.sav");
         //Alles reinschreiben
         foreach (var entry in _savegame)
         {

@@ -20,10 +20,10 @@ internal class Settings
     /// </summary>
     public void InitializeSettings()
     {
-        if (File.Exists("scripts\\TruckingMissions.ini"))
+        if (File.Exists("scripts/TruckingMissions.ini"))
         {
             // Read in settings file
-            var settings = new StreamReader("scripts\\TruckingMissions.ini");
+            var settings = new StreamReader("scripts/TruckingMissions.ini");
 
             try
             {
@@ -57,7 +57,7 @@ internal class Settings
         else
         {
             // Generate new file
-            var nSettings = new StreamWriter("scripts\\TruckingMissions.ini");
+            var nSettings = new StreamWriter("scripts/TruckingMissions.ini");
             // Write default data to file
             nSettings.WriteLine("QuitMission=2");
             nSettings.WriteLine("AttachTrailer=H");

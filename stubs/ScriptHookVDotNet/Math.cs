@@ -1,0 +1,27 @@
+// Stands in for the game's script hook: a point or distance in the game world.
+namespace GTA.Math
+{
+    public struct Vector3
+    {
+        public float X;
+        public float Y;
+        public float Z;
+
+        public Vector3(float x, float y, float z)
+        {
+            X = x;
+            Y = y;
+            Z = z;
+        }
+
+        public static Vector3 operator -(Vector3 left, Vector3 right)
+        {
+            return new Vector3(left.X - right.X, left.Y - right.Y, left.Z - right.Z);
+        }
+
+        public float Length()
+        {
+            return (float)System.Math.Sqrt(X * X + Y * Y + Z * Z);
+        }
+    }
+}
