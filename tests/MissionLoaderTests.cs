@@ -39,7 +39,7 @@ public class MissionLoaderTests : InTempFolder
     public void CustomMissionsFillTheCustomList()
     {
         File.WriteAllText("scripts/CustomTruckingMissions.xml",
-            "<Missions>" + Entry("false", "Off", "Tanker") + Entry("True", "On", "Trailers") + "</Missions>");
+            "<Missions><!-- my jobs -->" + Entry("false", "Off", "Tanker") + Entry("True", "On", "Trailers") + "</Missions>");
         var loader = new MissionLoader();
         loader.InitializeMissions();
 

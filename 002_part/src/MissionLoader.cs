@@ -39,7 +39,7 @@ internal class MissionLoader
                     values[child.Name] = child.InnerText;
                 }
                 // If entry isn't activated or file is corrupted don't load
-                if (values["Activated"].ToLower() == "true")
+                if (values.ContainsKey("Activated") && values["Activated"].ToLower() == "true")
                 {
                     Mission m;
                     // Every element except Livery is required, and a missing one throws. Floats
@@ -99,7 +99,7 @@ internal class MissionLoader
                     values[child.Name] = child.InnerText;
                 }
                 // If entry isn't activated or file is corrupted don't load
-                if (values["Activated"].ToLower() == "true")
+                if (values.ContainsKey("Activated") && values["Activated"].ToLower() == "true")
                 {
                     Mission m;
                     m = new Mission(values["Name"], values["Description"], Convert.ToInt32(values["ID"]), values["Requirement"], GetTrailerHashFromString(values["TrailerModel"]),
