@@ -17,13 +17,14 @@ public class SettingsTests : InTempFolder
     }
 
     [Fact]
-    public void ALineThatNamesNoKeyStopsTheReading()
+    public void ALineThatNamesNoKeyIsSkipped()
     {
-        File.WriteAllLines("scripts/TruckingMissions.ini", new[] { "MenuUp=NumPad8", "MenuDown=Nothing", "MenuSelect=NumPad5" });
+        File.WriteAllLines("scripts/TruckingMissions.ini", new[] { "MenuUp=NumPad8", "MenuDown=Nothing", "LogPosition", "MenuSelect=NumPad5" });
         var settings = new Settings();
         settings.InitializeSettings();
 
         Assert.Equal(Keys.NumPad8, settings.RetrieveSetting("MenuUp"));
-        Assert.Throws<KeyNotFoundException>(() => settings.RetrieveSetting("MenuSelect"));
+        Assert.Throws<KeyNotFoundException>(() => settings.RetrieveSetting("MenuDown"));
+        Assert.Equal(Keys.NumPad5, settings.RetrieveSetting("MenuSelect"));
     }
 }

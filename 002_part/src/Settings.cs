@@ -34,19 +34,25 @@ internal class Settings
                     {
                         var pair = line.Split('=');
                         // The value must be a Keys name that TypeDescriptor can convert, such as
-                        // "NumPad8" or "H". A name it can't parse throws into the catch and stops
-                        // reading.
-                        var key = TypeDescriptor.GetConverter(typeof (Keys)).ConvertFromString(pair[1]);
-                        if (key != null)
+                        // "NumPad8" or "H". A line without "=" or with a name it can't parse is
+                        // skipped, and RetrieveSetting then throws for its action.
+                        try
                         {
-                            _settings[pair[0]] = (Keys) key;
+                            var key = TypeDescriptor.GetConverter(typeof (Keys)).ConvertFromString(pair[1]);
+                            if (key != null)
+                            {
+                                _settings[pair[0]] = (Keys) key;
+                            }
+                        }
+                        catch
+                        {
                         }
                     }
                 } while (settings.Peek() != -1);
             }
             catch
             {
-                // The remaining lines are skipped, and RetrieveSetting then throws for their keys.
+                // A read error skips the remaining lines, and RetrieveSetting then throws for their keys.
                 return;
             }
             finally
