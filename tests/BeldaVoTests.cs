@@ -38,7 +38,7 @@ public class BeldaVoTests : InTempFolder
     [Theory]
     [InlineData(0f, 40000, "PropertyBought=false", "Subtitle: Not Enough Money\n")]
     [InlineData(0f, 60000, "PropertyBought=true", "Subtitle: Property Already Bought\n")]
-    [InlineData(0f, 40000, "PropertyBought=true", "")]
+    [InlineData(0f, 40000, "PropertyBought=true", "Subtitle: Property Already Bought\n")]
     [InlineData(3f, 60000, "PropertyBought=false", "")]
     public void BChangesNothingElse(float distance, int money, string firstLine, string subtitle)
     {

@@ -107,14 +107,9 @@ namespace BeldaVo
             {
                 if ((Game.Player.Character.Position - mytrigger).Length() < 3)
                 {
-                    if (myMoney >= 50000)
+                    if (line == "PropertyBought=true")
                     {
-                        // With less than 50,000 and the property already bought, no message is
-                        // shown.
-                        if (line == "PropertyBought=true")
-                        {
-                            UI.ShowSubtitle("Property Already Bought");
-                        }
+                        UI.ShowSubtitle("Property Already Bought");
                     }
 
                 }
