@@ -14,7 +14,7 @@ public class UiMenu
 	private List<UiMenuItem> _menuItems = new List<UiMenuItem>();
 	private int _activeItem = 1000;
 	private bool _visible;
-	private int _maxItem = 10;
+	private int _maxItem = MaxItemsOnScreen;
 	private int _minItem;
 	private const int MaxItemsOnScreen = 10;
 	private System.Windows.Forms.Keys _menuUp;
