@@ -16,8 +16,8 @@ internal class Savegame
     {
         if (File.Exists("scripts/TruckingMissions.sav"))
         {
-            // Read in settings file
-            var settings = new StreamReader("scripts/TruckingMissions.sav");
+            // Read in save file
+            var saveFile = new StreamReader("scripts/TruckingMissions.sav");
 
             try
             {
@@ -25,7 +25,7 @@ internal class Savegame
                 // read, which returns null and is skipped.
                 do
                 {
-                    string line = settings.ReadLine();
+                    string line = saveFile.ReadLine();
                     if (line != null)
                     {
                         // Only the text before the second '=' is kept as the value. A line with no
@@ -33,7 +33,7 @@ internal class Savegame
                         var pair = line.Split('=');
                         _savegame[pair[0]] = pair[1];
                     }
-                } while (settings.Peek() != -1);
+                } while (saveFile.Peek() != -1);
             }
             catch
             {
@@ -43,23 +43,23 @@ internal class Savegame
             }
             finally
             {
-                settings.Close();
+                saveFile.Close();
             }
         }
         else
         {
             // Generate new file
-            var nSettings = new StreamWriter("scripts/TruckingMissions.sav");
+            var nSaveFile = new StreamWriter("scripts/TruckingMissions.sav");
             // Write default data to file
-            nSettings.WriteLine("PropertyBought=false");
-            nSettings.WriteLine("HaulerBought=true");
-            nSettings.WriteLine("PhantomBought=false");
-            nSettings.WriteLine("PackerBought=false");
-            nSettings.WriteLine("BarracksBought=false");
+            nSaveFile.WriteLine("PropertyBought=false");
+            nSaveFile.WriteLine("HaulerBought=true");
+            nSaveFile.WriteLine("PhantomBought=false");
+            nSaveFile.WriteLine("PackerBought=false");
+            nSaveFile.WriteLine("BarracksBought=false");
             // The default MissionsDone value ends with a '|' separator.
-            nSettings.WriteLine("MissionsDone=0|");
-            nSettings.WriteLine("ActiveTruck=Hauler");
-            nSettings.Close();
+            nSaveFile.WriteLine("MissionsDone=0|");
+            nSaveFile.WriteLine("ActiveTruck=Hauler");
+            nSaveFile.Close();
             // Generate data again
             InitializeSavegame();
         }
